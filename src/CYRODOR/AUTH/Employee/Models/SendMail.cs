@@ -43,7 +43,7 @@ public class SendMail : IEmailService
         // synchronous path.
         SmtpClient smtpClient1 = new()
         {
-            Host = Config["SMTPServer"],
+            Host = Config["EmailServer"],
             DeliveryMethod = SmtpDeliveryMethod.Network,
             UseDefaultCredentials = false
         };
@@ -89,7 +89,7 @@ public class SendMail : IEmailService
         string? smtpserver = Config["EmailServer"];
 
         // Missing configuration returns false instead of throwing, so callers must check the
-        // result. Note this reads EmailServer while the async method reads SMTPServer.
+        // result.
         if (smtpserver == null)
         {
             Log.LogError("Email Server not configured in config file");
