@@ -39,9 +39,8 @@ public class SendMail : IEmailService
     /// <param name="message"></param>
     public async Task<bool> SendEmailAsync(string email, string subject, string message)
     {
-        // This client is never disposed and the host is used without a null check, unlike the
-        // synchronous path.
-        SmtpClient smtpClient1 = new()
+        // The host is used without a null check, unlike the synchronous path.
+        using SmtpClient smtpClient1 = new()
         {
             Host = Config["EmailServer"],
             DeliveryMethod = SmtpDeliveryMethod.Network,
