@@ -40,7 +40,7 @@ public class SendMail : IEmailService
     public async Task<bool> SendEmailAsync(string email, string subject, string message)
     {
         // The host is used without a null check, unlike the synchronous path.
-        using SmtpClient smtpClient1 = new()
+        using SmtpClient smtpClient = new()
         {
             Host = Config["EmailServer"],
             DeliveryMethod = SmtpDeliveryMethod.Network,
@@ -64,7 +64,7 @@ public class SendMail : IEmailService
         // thrown.
         try
         {
-            await smtpClient1.SendMailAsync(msg);
+            await smtpClient.SendMailAsync(msg);
             return true;
         }
         catch (Exception ex)
