@@ -71,7 +71,7 @@ public class SendMail : IEmailService
         {
             // The message argument is the inner exception text and may be null when there is no
             // inner exception; the full exception still goes to the log.
-            Log.LogError(ex, ex?.InnerException?.ToString());
+            Log.LogError(ex, ex.InnerException?.ToString());
             return false;
         }
     }
@@ -136,7 +136,7 @@ public class SendMail : IEmailService
             }
             catch (Exception ex)
             {
-                Log.LogError(ex, ex?.InnerException?.ToString());
+                Log.LogError(ex, ex.InnerException?.ToString());
                 return false;
             }
         }
